@@ -28,12 +28,12 @@ namespace AWPGunFix
                 } catch { }
 
                 MethodInfo target = AccessTools.Method(typeof(ItemGun), "Shoot", new Type[0]);
-                var h = new Harmony("brametia.AWPGunFix");
+                var harmony = new Harmony("brametia.AWPGunFix");
                 // Patch only when both Shoot and ToggleItem were found; otherwise only a warning
                 // is logged and no gun is changed.
                 if (target != null && _toggleItem != null)
                 {
-                    h.Patch(target, postfix: new HarmonyMethod(
+                    harmony.Patch(target, postfix: new HarmonyMethod(
                         typeof(Plugin).GetMethod("ShootPostfix",
                             BindingFlags.Static | BindingFlags.NonPublic)));
                     Log.LogInfo("AWPGunFix 已加载（AWP 单发）");
