@@ -56,8 +56,8 @@ namespace AWPGunFix
             try
             {
                 if (gun == null) return false;
-                string n = gun.gameObject.name;
-                return !string.IsNullOrEmpty(n) && n.IndexOf("AWP", StringComparison.OrdinalIgnoreCase) >= 0;
+                string name = gun.gameObject.name;
+                return !string.IsNullOrEmpty(name) && name.IndexOf("AWP", StringComparison.OrdinalIgnoreCase) >= 0;
             }
             catch { return false; }
         }
